@@ -116,6 +116,7 @@ public class PromoButton : MonoBehaviour
         if(!EncryptedPlayerPrefs.HasKey("LastDayLogged"))
         {
             EncryptedPlayerPrefs.SetString("LastDayLogged", DateTime.Now.Date.ToString());
+            PlayerPrefs.SetString("EndTime", System.DateTime.Now.ToString());
         }
 
         actualDate = DateTime.Now;
@@ -162,7 +163,7 @@ public class PromoButton : MonoBehaviour
                     {
                         weatherChoice = choice[0];
                     }
-                    else if (weatherChoice > 56 && weatherChoice <= 85)
+                    else if (weatherChoice > 55 && weatherChoice <= 85)
                     {
                         weatherChoice = choice[1];
                     }
@@ -220,7 +221,7 @@ public class PromoButton : MonoBehaviour
                             {
                                 weatherChoice = choice[0];
                             }
-                            else if (weatherChoice > 56 && weatherChoice <= 85)
+                            else if (weatherChoice > 55 && weatherChoice <= 85)
                             {
                                 weatherChoice = choice[1];
                             }
@@ -257,7 +258,7 @@ public class PromoButton : MonoBehaviour
                     {
                         weatherChoice = choice[0];
                     }
-                    else if (weatherChoice > 56 && weatherChoice <= 85)
+                    else if (weatherChoice > 55 && weatherChoice <= 85)
                     {
                         weatherChoice = choice[1];
                     }
@@ -308,7 +309,7 @@ public class PromoButton : MonoBehaviour
                             {
                                 weatherChoice = choice[0];
                             }
-                            else if (weatherChoice > 56 && weatherChoice <= 85)
+                            else if (weatherChoice > 55 && weatherChoice <= 85)
                             {
                                 weatherChoice = choice[1];
                             }
@@ -345,7 +346,7 @@ public class PromoButton : MonoBehaviour
                     {
                         weatherChoice = choice[0];
                     }
-                    else if (weatherChoice > 56 && weatherChoice <= 85)
+                    else if (weatherChoice > 55 && weatherChoice <= 85)
                     {
                         weatherChoice = choice[1];
                     }
@@ -377,7 +378,7 @@ public class PromoButton : MonoBehaviour
                     {
                         weatherChoice = choice[0];
                     }
-                    else if (weatherChoice > 56 && weatherChoice <= 85)
+                    else if (weatherChoice > 55 && weatherChoice <= 85)
                     {
                         weatherChoice = choice[1];
                     }

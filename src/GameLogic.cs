@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Holds the scene's common fish and treasures, and picks the five daily fish for the current
+/// weather.
+/// </summary>
+public class GameLogic : MonoBehaviour
+{
+    /// <summary>
+    /// Common fish, filled in the scene. Fish buttons and DailyFishes keys store indices into it.
+    /// </summary>
+    public List<Fish> fishes;
+
+    public List<Treasure> treasures;
+
+    static private GameLogic _instance;
+    static public GameLogic Instance
+    {
+        get { return _instance; }
+        set
+        {
+            if (value != _instance)
+            {
+                _instance = value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The first instance to wake becomes Instance. Later ones never replace it.
+    /// </summary>
+    private void Awake()
+    {
+        if (Instance == null)
+        {
+            Instance = this;
+        }
+    }
+
+    /// <summary>
+    /// Fills each missing key DailyFishes0 to DailyFishes4 with the index of a random fish of the
+    /// saved ActualClimate. Existing keys are kept. With no fish of that climate nothing is saved.
+    /// </summary>
+    public void DailyFish()
+    {
+        List<int> climateFishes = new List<int>();
+        for (int i = 0; i < fishes.Count; i++)
+        {
+            if (fishes[i].climateNumber == EncryptedPlayerPrefs.GetInt("ActualClimate"))
+            {
+                climateFishes.Add(i);
+            }
+        }
+
+        if (climateFishes.Count == 0)
+        {
+            return;
+        }
+
+        for (int i = 0; i < 5; i++)
+        {
+            if (!EncryptedPlayerPrefs.HasKey("DailyFishes" + i))
+            {
+                EncryptedPlayerPrefs.SetInt("DailyFishes" + i, climateFishes[Random.Range(0, climateFishes.Count)]);
+            }
+        }
+    }
+}
