@@ -43,20 +43,11 @@ public static class EncryptedPlayerPrefs
         {
             return "";
         }
-        try
+        byte[] data = Convert.FromBase64String(PlayerPrefs.GetString(hashed));
+        using (Aes aes = CreateAes())
         {
-            byte[] data = Convert.FromBase64String(PlayerPrefs.GetString(hashed));
-            using (Aes aes = CreateAes())
-            {
-                byte[] iv = data.AsSpan(0, aes.BlockSize / 8).ToArray();
-                byte[] plain = aes.DecryptCbc(data.AsSpan(iv.Length), iv);
-                return Encoding.UTF8.GetString(plain);
-            }
-        }
-        catch (Exception e) when (e is FormatException || e is CryptographicException || e is ArgumentException)
-        {
-            // A damaged entry reads as missing.
-            return "";
+            byte[] iv = data.AsSpan(0, aes.BlockSize / 8).ToArray();
+            return Encoding.UTF8.GetString(aes.DecryptCbc(data.AsSpan(iv.Length), iv));
         }
     }
 
@@ -91,10 +82,6 @@ public static class EncryptedPlayerPrefs
 
     static string Hash(string name)
     {
-        if (key == null)
-        {
-            Init();
-        }
         return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(name))).ToLowerInvariant();
     }
 }
