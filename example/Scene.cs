@@ -224,9 +224,7 @@ public static class Scene
         CancelFishDescription cancelDescription = description.AddComponent<CancelFishDescription>();
         foreach (bool leftRight in new[] { false, true })
         {
-            GameObject arrow = Node(leftRight ? "Right" : "Left", arrows, typeof(SpriteRenderer), typeof(BoxCollider2D));
-            Sounds(arrow, "Tap");
-            ArrowsFishDescription arrowDescription = arrow.AddComponent<ArrowsFishDescription>();
+            ArrowsFishDescription arrowDescription = Arrow(arrows, leftRight).AddComponent<ArrowsFishDescription>();
             arrowDescription.leftRight = leftRight;
             arrowDescription.puppetFishParent = puppetParent;
             arrowDescription.commonFishesButtons = common;
@@ -268,9 +266,7 @@ public static class Scene
         GameObject arrows = Node("Arrows", banner);
         foreach (bool leftRight in new[] { false, true })
         {
-            GameObject arrow = Node(leftRight ? "Right" : "Left", arrows, typeof(SpriteRenderer), typeof(BoxCollider2D));
-            Sounds(arrow, "Tap");
-            ArrowsTreasure arrowTreasure = arrow.AddComponent<ArrowsTreasure>();
+            ArrowsTreasure arrowTreasure = Arrow(arrows, leftRight).AddComponent<ArrowsTreasure>();
             arrowTreasure.leftRight = leftRight;
             arrowTreasure.treasureComponents = slots;
             arrowTreasure.circlePages = pages;
@@ -349,6 +345,16 @@ public static class Scene
                 Node(name, parent, typeof(SpriteRenderer));
         }
         return parent;
+    }
+
+    /// <summary>
+    /// An arrow under arrows: child 0 goes back (Left), child 1 forward (Right).
+    /// </summary>
+    static GameObject Arrow(GameObject arrows, bool leftRight)
+    {
+        GameObject arrow = Node(leftRight ? "Right" : "Left", arrows, typeof(SpriteRenderer), typeof(BoxCollider2D));
+        Sounds(arrow, "Tap");
+        return arrow;
     }
 
     static EasyFontTextMesh Label(GameObject parent, string path)

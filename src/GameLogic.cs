@@ -40,7 +40,7 @@ public class GameLogic : MonoBehaviour
 
     /// <summary>
     /// Fills each missing key DailyFishes0 to DailyFishes4 with the index of a random fish of the
-    /// saved ActualClimate. Existing keys are kept. With no fish of that climate nothing is saved.
+    /// saved ActualClimate. Existing keys are kept.
     /// </summary>
     public void DailyFish()
     {
@@ -51,11 +51,6 @@ public class GameLogic : MonoBehaviour
             {
                 climateFishes.Add(i);
             }
-        }
-
-        if (climateFishes.Count == 0)
-        {
-            return;
         }
 
         for (int i = 0; i < 5; i++)

@@ -161,10 +161,13 @@ namespace UnityEngine
 
         /// <summary>
         /// Calls the method of that name on every script of this object, with value as its argument
-        /// when it takes one. A method that returns IEnumerator starts as a coroutine.
+        /// when it takes one. A method that returns IEnumerator starts as a coroutine. An inactive
+        /// object gets no messages.
         /// </summary>
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
+            if (!activeInHierarchy)
+                return;
             bool received = false;
             foreach (MonoBehaviour script in GetComponents<MonoBehaviour>())
                 received |= script.Call(methodName, value);

@@ -1,0 +1,20 @@
+using Xunit;
+
+public class AdsTests
+{
+    [Fact]
+    public void RewardedAd_LoadsShowsAndReloadsAfterCloseAndOnResume()
+    {
+        AdsController.Loaded = false;
+        Assert.Contains("Ad requested", Game.New(10));
+        Assert.True(AdsController.Loaded);
+
+        string shown = Game.Run("send Ads ShowRewardedAd 0");
+        Assert.StartsWith("Ad shown", shown);
+        Assert.Contains("Ad requested", shown);
+        Assert.True(AdsController.Loaded);
+
+        Assert.Equal(0, Game.Count(Game.Run("pause"), "Ad requested"));
+        Assert.Equal(1, Game.Count(Game.Run("resume"), "Ad requested"));
+    }
+}
