@@ -14,7 +14,16 @@ public static class Host
         Scene.Build();
         string line;
         while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
-            Run(line);
+        {
+            try
+            {
+                Run(line);
+            }
+            catch (FormatException e)
+            {
+                Console.WriteLine(e.Message);
+            }
+        }
     }
 
     /// <summary>

@@ -55,6 +55,7 @@ public static class Scene
             Node("Fish" + (i + 1), aquariumFishes, typeof(CircleCollider2D)).transform.localPosition = new Vector3(i - 2, i % 2, 0);
         Node("Rock", aquarium, typeof(BoxCollider2D)).transform.localPosition = new Vector3(3, -4, 0);
         GameObject bubbles = Node("Bubbles", aquarium, typeof(ParticleSystem), typeof(BubbleAquarium));
+        Node("TanksButton", aquarium, typeof(TanksButton));
 
         GameObject backGrounds = Node("Backgrounds");
         Node("Sky", backGrounds);
