@@ -331,8 +331,8 @@ public static class Scene
     }
 
     /// <summary>
-    /// Children named for what they are: Buy... a button, Title, Quantity, Label and ...Price or
-    /// BotTag... a text, others a sprite.
+    /// Children named for what they are: Buy... a button; Title, Quantity, Label, Name,
+    /// Description, ...Price and BotTag... a text; others a sprite.
     /// </summary>
     static GameObject Children(GameObject parent, params string[] names)
     {
