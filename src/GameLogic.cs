@@ -28,13 +28,23 @@ public class GameLogic : MonoBehaviour
     }
 
     /// <summary>
-    /// The first instance to wake becomes Instance. Later ones never replace it.
+    /// The first instance to wake becomes Instance. Later ones never replace it. A save that lacks
+    /// FishNumbers gets a '0' (not caught) for each common fish and the 9 legends, and one that lacks
+    /// Treasures a '0' (not found) for each treasure; a saved value is kept.
     /// </summary>
     private void Awake()
     {
         if (Instance == null)
         {
             Instance = this;
+        }
+        if (!EncryptedPlayerPrefs.HasKey("FishNumbers"))
+        {
+            EncryptedPlayerPrefs.SetString("FishNumbers", new string('0', fishes.Count + 9));
+        }
+        if (!EncryptedPlayerPrefs.HasKey("Treasures"))
+        {
+            EncryptedPlayerPrefs.SetString("Treasures", new string('0', treasures.Count));
         }
     }
 

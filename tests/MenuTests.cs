@@ -48,6 +48,16 @@ public class MenuTests
         Assert.True(Game.Get<Collider2D>("Events/Banner/Store").enabled);
     }
 
+    // A new player's save gets FishNumbers and Treasures from GameLogic: nothing caught, nothing found.
+    [Fact]
+    public void FreshSave_EnvelopeAndGalleryShowNothingCaught()
+    {
+        Game.New(10);
+        Game.Run("touch " + Envelope, "active Treasures 1");
+        Assert.Equal("0/16 0/16", Game.Text("Events/Banner/Page1/BotTag1") + " " + Game.Text("Events/Banner/Page1/BotTag2"));
+        Assert.All(Enumerable.Range(1, 15), n => Assert.Equal(Color.black, Game.Get<SpriteRenderer>("Treasures/Banner/Slots/Slot" + n).color));
+    }
+
     // Tapped in an earlier visit, the envelope leaves by itself, unless tapped again.
     [Theory]
     [InlineData(true, false, true)]
