@@ -79,11 +79,12 @@ public class AdsController : MonoBehaviour
 
     private void VideoFailedToLoad(object sender, AdFailedToLoadEventArgs e)
     {
+        Loaded = false;
     }
 
     void OnAdLoaded(object sender, EventArgs e)
     {
-        // Loaded becomes true here and false only in RewardBasedVideoAd_OnAdLeavingApplication.
+        // Loaded becomes true here and false when a load fails or the ad closes or leaves the app.
         Loaded = true;
     }
 
@@ -100,6 +101,7 @@ public class AdsController : MonoBehaviour
     /// </summary>
     void OnAdClosed(object sender, EventArgs e)
     {
+        Loaded = false;
         AdRequest request = new AdRequest.Builder()
             .AddTestDevice("TEST_DEVICE_ID_1")
             .AddTestDevice("TEST_DEVICE_ID_2")

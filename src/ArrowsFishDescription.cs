@@ -84,7 +84,7 @@ public class ArrowsFishDescription : MonoBehaviour {
 				legendaryFishesButtons.transform.GetChild(fishNumber).GetChild(1).localPosition = Vector3.zero;
 				legendaryFishesButtons.transform.GetChild(fishNumber).GetChild(1).GetChild(0).localScale = new Vector3(0.7f, 0.7f, 1f);
 
-				SpriteRenderer[] puppetRenderers = legendaryFishesButtons.transform.GetChild(currentFish % 15).GetChild(1).GetChild(0).GetComponentsInChildren<SpriteRenderer>();
+				SpriteRenderer[] puppetRenderers = legendaryFishesButtons.transform.GetChild(fishNumber).GetChild(1).GetChild(0).GetComponentsInChildren<SpriteRenderer>();
 				for (int i = 0; i < puppetRenderers.Length; i++)
 				{
 					// This fish got +14 rather than +12 when inspected, so the same amount is
@@ -97,7 +97,7 @@ public class ArrowsFishDescription : MonoBehaviour {
 
 				if (currentFish == totalFishes.Length - 7)
 					for (int i = 0; i < 4; i++)
-						legendaryFishesButtons.transform.GetChild(currentFish % 15).GetChild(1).GetChild(0).GetChild(0).GetChild(1).GetChild(i).GetComponent<SpriteRenderer>().enabled = false;
+						legendaryFishesButtons.transform.GetChild(fishNumber).GetChild(1).GetChild(0).GetChild(0).GetChild(1).GetChild(i).GetComponent<SpriteRenderer>().enabled = false;
 			}
 			else if (ArrowsFishCollection.pagesSection == circlePages.transform.childCount - 1)
 			{
@@ -107,7 +107,7 @@ public class ArrowsFishDescription : MonoBehaviour {
 				legendaryFishesButtons2.transform.GetChild(fishNumber - 7).GetChild(1).localPosition = Vector3.zero;
 				legendaryFishesButtons2.transform.GetChild(fishNumber - 7).GetChild(1).GetChild(0).localScale = new Vector3(0.7f, 0.7f, 1f);
 
-				foreach (SpriteRenderer child in legendaryFishesButtons2.transform.GetChild(currentFish % 15 - 7).GetChild(1).GetChild(0).GetComponentsInChildren<SpriteRenderer>())
+				foreach (SpriteRenderer child in legendaryFishesButtons2.transform.GetChild(fishNumber - 7).GetChild(1).GetChild(0).GetComponentsInChildren<SpriteRenderer>())
 					child.sortingOrder = child.sortingOrder - 12;
 			}
 		}

@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads service: a rewarded video that loads at once and is watched to the end.
+// Stand-in for the Google Mobile Ads service: a rewarded video that loads at once, unless offline, and is watched to the end.
 using System;
 using System.Collections.Generic;
 
@@ -27,17 +27,20 @@ namespace GoogleMobileAds.Api
             get { return instance; }
         }
 
-// The stand-in never leaves the app and never fails to load.
+// The stand-in never leaves the app.
 #pragma warning disable 0067
         public event EventHandler<EventArgs> OnAdLoaded, OnAdLeavingApplication, OnAdClosed;
-        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 #pragma warning restore 0067
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
             Console.WriteLine("Ad requested: " + adUnitId);
-            loaded = true;
-            OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            loaded = UnityEngine.Application.internetReachability != UnityEngine.NetworkReachability.NotReachable;
+            if (loaded)
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            else
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "Network error" });
         }
 
         public void Show()

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class AdsTests
@@ -16,5 +17,17 @@ public class AdsTests
 
         Assert.Equal(0, Game.Count(Game.Run("pause"), "Ad requested"));
         Assert.Equal(1, Game.Count(Game.Run("resume"), "Ad requested"));
+
+        // Offline, the ad closes and the next one fails to load: none is ready.
+        Application.internetReachability = NetworkReachability.NotReachable;
+        try
+        {
+            Assert.Contains("Ad shown", Game.Run("send Ads ShowRewardedAd 0"));
+            Assert.False(AdsController.Loaded);
+        }
+        finally
+        {
+            Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        }
     }
 }
