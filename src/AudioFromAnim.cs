@@ -12,11 +12,11 @@ public class AudioFromAnim : MonoBehaviour
     /// This is static and shared by every instance. Each Awake re-reads it from whichever camera is
     /// main at that moment.
     /// </summary>
-    private static AudioSource[] mainCamera;
+    private static AudioSource[] mainCameraSources;
 
     void Awake()
     {
-        mainCamera = Camera.main.GetComponents<AudioSource>();
+        mainCameraSources = Camera.main.GetComponents<AudioSource>();
     }
 
     public void PlayAudioBackground1(int audioToPlay, float volume)
@@ -24,38 +24,38 @@ public class AudioFromAnim : MonoBehaviour
         // Only a null array is guarded. audioToPlay must be a valid index into sound.
         if (sound != null)
         {
-            mainCamera[0].clip = sound[audioToPlay];
+            mainCameraSources[0].clip = sound[audioToPlay];
 
             // An SFX value of 1 means enabled. Otherwise the clip still plays at volume 0 rather
             // than being skipped.
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[0].volume = volume;
+                mainCameraSources[0].volume = volume;
             }
             else
             {
-                mainCamera[0].volume = 0;
+                mainCameraSources[0].volume = 0;
             }
 
-            mainCamera[0].Play();
+            mainCameraSources[0].Play();
         }
     }
     public void PlayAudioBackground2(int audioToPlay, float volume)
     {
         if (sound != null)
         {
-            mainCamera[1].clip = sound[audioToPlay];
+            mainCameraSources[1].clip = sound[audioToPlay];
 
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[1].volume = volume;
+                mainCameraSources[1].volume = volume;
             }
             else
             {
-                mainCamera[1].volume = 0;
+                mainCameraSources[1].volume = 0;
             }
 
-            mainCamera[1].Play();
+            mainCameraSources[1].Play();
         }
     }
 
@@ -66,7 +66,7 @@ public class AudioFromAnim : MonoBehaviour
             // Unlike the other players, the one-shot is skipped entirely when SFX is off.
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[2].PlayOneShot(sound[audioToPlay], volume);
+                mainCameraSources[2].PlayOneShot(sound[audioToPlay], volume);
             }
         }
     }
@@ -75,18 +75,18 @@ public class AudioFromAnim : MonoBehaviour
     {
         if (sound != null)
         {
-            mainCamera[3].clip = sound[audioToPlay];
+            mainCameraSources[3].clip = sound[audioToPlay];
 
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[3].volume = volume;
+                mainCameraSources[3].volume = volume;
             }
             else
             {
-                mainCamera[3].volume = 0;
+                mainCameraSources[3].volume = 0;
             }
 
-            mainCamera[3].Play();
+            mainCameraSources[3].Play();
         }
     }
 
@@ -94,20 +94,20 @@ public class AudioFromAnim : MonoBehaviour
     {
         if (sound != null)
         {
-            mainCamera[4].clip = sound[audioToPlay];
+            mainCameraSources[4].clip = sound[audioToPlay];
 
             // Pitch is set only when SFX is on. When muted, the source keeps its previous pitch.
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[4].volume = volume;
-                mainCamera[4].pitch = pitch;
+                mainCameraSources[4].volume = volume;
+                mainCameraSources[4].pitch = pitch;
             }
             else
             {
-                mainCamera[4].volume = 0;
+                mainCameraSources[4].volume = 0;
             }
 
-            mainCamera[4].Play();
+            mainCameraSources[4].Play();
         }
     }
 
@@ -125,7 +125,7 @@ public class AudioFromAnim : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[2].PlayOneShot(sound[audioWithChar], volumeWithChar);
+                mainCameraSources[2].PlayOneShot(sound[audioWithChar], volumeWithChar);
             }
         }
     }
@@ -134,22 +134,22 @@ public class AudioFromAnim : MonoBehaviour
     {
         if (sound != null)
         {
-            mainCamera[5].clip = sound[audioToPlay];
+            mainCameraSources[5].clip = sound[audioToPlay];
 
             if (PlayerPrefs.GetInt("SFX") == 1)
             {
-                mainCamera[5].volume = volume;
+                mainCameraSources[5].volume = volume;
             }
             else
             {
-                mainCamera[5].volume = 0;
+                mainCameraSources[5].volume = 0;
             }
 
             // Play is only called when the source is not already playing, so repeated calls do not
             // restart the loop.
-            if (!mainCamera[5].isPlaying)
+            if (!mainCameraSources[5].isPlaying)
             {
-                mainCamera[5].Play();
+                mainCameraSources[5].Play();
             }
         }
     }
@@ -158,7 +158,7 @@ public class AudioFromAnim : MonoBehaviour
     {
         if (sound != null)
         {
-            mainCamera[5].Stop();
+            mainCameraSources[5].Stop();
         }
     }
 }
