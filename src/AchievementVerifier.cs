@@ -7,7 +7,7 @@ using UnityEngine;
 public class AchievementVerifier : MonoBehaviour
 {
 
-    private float value;
+    private float barLength;
 
     public Material pixelPerfect;
 
@@ -132,17 +132,17 @@ public class AchievementVerifier : MonoBehaviour
                         // The first tier uses a slightly shorter bar length than later tiers.
                         if (EncryptedPlayerPrefs.GetInt("MasteryAchievement" + (i + 1)) == 0)
                         {
-                            value = 6.93f;
+                            barLength = 6.93f;
                         }
                         else
                         {
-                            value = 7;
+                            barLength = 7;
                         }
                         achievementButtons[i].transform.GetComponent<BoxCollider2D>().enabled = false;
-                        // The bar scale is value - value / threshold * stat, clamped to [0,
-                        // value]. For TotalCapture at tier 0 (threshold 25) with 10 captures, that
-                        // gives 6.93 - 0.2772 * 10 = 4.158.
-                        achievementButtons[i].transform.GetChild(0).GetChild(0).localScale = new Vector3(Mathf.Clamp(value - (value / achievementsValues[i, EncryptedPlayerPrefs.GetInt("MasteryAchievement" + (i + 1))] * EncryptedPlayerPrefs.GetInt(PPAchievements[i])), 0, value), 0.55f, 1);
+                        // The bar scale is barLength - barLength / threshold * stat, clamped to
+                        // [0, barLength]. For TotalCapture at tier 0 (threshold 25) with 10
+                        // captures, that gives 6.93 - 0.2772 * 10 = 4.158.
+                        achievementButtons[i].transform.GetChild(0).GetChild(0).localScale = new Vector3(Mathf.Clamp(barLength - (barLength / achievementsValues[i, EncryptedPlayerPrefs.GetInt("MasteryAchievement" + (i + 1))] * EncryptedPlayerPrefs.GetInt(PPAchievements[i])), 0, barLength), 0.55f, 1);
                         achievementButtons[i].transform.GetChild(2).GetComponent<Animator>().SetBool("Toing", false);
                         achievementButtons[i].transform.GetChild(2).GetChild(0).GetComponent<SpriteRenderer>().sharedMaterial = blackWhite;
                         achievementButtons[i].transform.GetChild(2).GetChild(1).GetComponent<SpriteRenderer>().sharedMaterial = blackWhite;
