@@ -265,11 +265,11 @@ public class ArrowsFishDescription : MonoBehaviour {
 
         // Lifts the inspected puppet's sorting order. The next press subtracts the same amount, so
         // both sides must change together.
-        SpriteRenderer[] puppetRendereres = puppetFishParent.transform.GetChild(0).GetComponentsInChildren<SpriteRenderer>();
-        for (int i = 0; i < puppetRendereres.Length; i++)
+        SpriteRenderer[] inspectedRenderers = puppetFishParent.transform.GetChild(0).GetComponentsInChildren<SpriteRenderer>();
+        for (int i = 0; i < inspectedRenderers.Length; i++)
             if (currentFish == totalFishes.Length - 3)
-                puppetRendereres[i].sortingOrder = puppetRendereres[i].sortingOrder + 14;
+                inspectedRenderers[i].sortingOrder = inspectedRenderers[i].sortingOrder + 14;
             else
-				puppetRendereres[i].sortingOrder = puppetRendereres[i].sortingOrder + 12;
+				inspectedRenderers[i].sortingOrder = inspectedRenderers[i].sortingOrder + 12;
 	}
 }
