@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -70,10 +69,8 @@ public class RedEnvelopeButton : MonoBehaviour
 		{
 			item.enabled = false;
 		}
-		int Value1;
-		int Value2;
-		Value1 = 0;
-		Value2 = 0;
+		int caughtFirst = 0;
+		int caughtSecond = 0;
 
 		// Each character of FishNumbers is a digit, and non-zero means caught. The string must
 		// reach index 164.
@@ -83,32 +80,32 @@ public class RedEnvelopeButton : MonoBehaviour
 		// caught there plus that character gives "4/16".
 		for (int i = 135; i < 150; i++)
 		{
-			if (Convert.ToInt32(fishCapture[i] - '0') != 0)
+			if (fishCapture[i] - '0' != 0)
 			{
-				Value1 = Value1 + 1;
+				caughtFirst = caughtFirst + 1;
 			}
 		}
-		if (Convert.ToInt32(fishCapture[fishCapture.Length - 2] - '0') != 0)
+		if (fishCapture[fishCapture.Length - 2] - '0' != 0)
 		{
-			Value1 = Value1 + 1;
+			caughtFirst = caughtFirst + 1;
 		}
 
-		botTag1.Text = Value1 + "/16";
+		botTag1.Text = caughtFirst + "/16";
 
 		// Indices 150 to 164 plus the last character make the second 16.
 		for (int i = 150; i < 165; i++)
 		{
-			if (Convert.ToInt32(fishCapture[i] - '0') != 0)
+			if (fishCapture[i] - '0' != 0)
 			{
-				Value2 = Value2 + 1;
+				caughtSecond = caughtSecond + 1;
 			}
 		}
-		if (Convert.ToInt32(fishCapture[fishCapture.Length - 1] - '0') != 0)
+		if (fishCapture[fishCapture.Length - 1] - '0' != 0)
 		{
-			Value2 = Value2 + 1;
+			caughtSecond = caughtSecond + 1;
 		}
 
-		botTag2.Text = Value2 + "/16";
+		botTag2.Text = caughtSecond + "/16";
 
 		allEventsBanner.transform.GetChild(0).gameObject.SetActive(true);
 		allEventsBanner.transform.GetChild(1).gameObject.SetActive(true);
