@@ -131,15 +131,12 @@ public class PromoButton : MonoBehaviour
     /// </summary>
     private void CountDown()
     {
-        int time;
-        DateTime theTime = DateTime.Now;
         // Clock as an HHmm integer, so ranges compare as numbers: 17:05 gives 1705, and 559 means
         // 05:59.
-        time = int.Parse(theTime.ToString("HHmm"));
+        int time = int.Parse(DateTime.Now.ToString("HHmm"));
 
         int weatherChoice = 0;
-        List<int> choice = new List<int>();
-        List<int> weatherList;
+        List<int> choice;
 
         // Weather switches only while the parent menu is active. Climates 8 and above are never
         // switched here.
@@ -154,11 +151,10 @@ public class PromoButton : MonoBehaviour
                     // The int Range excludes its upper bound, so the roll is 0 to 100. The
                     // weighting favours the first entry.
                     weatherChoice = UnityEngine.Random.Range(0, 101);
-                    weatherList = new List<int>();
-                    weatherList.Add(2);
-                    weatherList.Add(4);
-                    weatherList.Add(6);
-                    choice = weatherList;
+                    choice = new List<int>();
+                    choice.Add(2);
+                    choice.Add(4);
+                    choice.Add(6);
                     if (weatherChoice <= 55)
                     {
                         weatherChoice = choice[0];
@@ -212,11 +208,10 @@ public class PromoButton : MonoBehaviour
                         if ((time >= 600 & time < 1900 && EncryptedPlayerPrefs.GetInt("DaysLogged") == 1) || (time >= 600 & time < 1700 && EncryptedPlayerPrefs.GetInt("DaysLogged") > 1))
                         {
                             weatherChoice = UnityEngine.Random.Range(0, 101);
-                            weatherList = new List<int>();
-                            weatherList.Add(1);
-                            weatherList.Add(3);
-                            weatherList.Add(5);
-                            choice = weatherList;
+                            choice = new List<int>();
+                            choice.Add(1);
+                            choice.Add(3);
+                            choice.Add(5);
                             if (weatherChoice <= 55)
                             {
                                 weatherChoice = choice[0];
@@ -249,11 +244,10 @@ public class PromoButton : MonoBehaviour
                 if (time >= 600 && time <= 1659)
                 {
                     weatherChoice = UnityEngine.Random.Range(0, 101);
-                    weatherList = new List<int>();
-                    weatherList.Add(1);
-                    weatherList.Add(3);
-                    weatherList.Add(5);
-                    choice = weatherList;
+                    choice = new List<int>();
+                    choice.Add(1);
+                    choice.Add(3);
+                    choice.Add(5);
                     if (weatherChoice <= 55)
                     {
                         weatherChoice = choice[0];
@@ -300,11 +294,10 @@ public class PromoButton : MonoBehaviour
                         if (time >= 1900 || time < 600)
                         {
                             weatherChoice = UnityEngine.Random.Range(0, 101);
-                            weatherList = new List<int>();
-                            weatherList.Add(2);
-                            weatherList.Add(4);
-                            weatherList.Add(6);
-                            choice = weatherList;
+                            choice = new List<int>();
+                            choice.Add(2);
+                            choice.Add(4);
+                            choice.Add(6);
                             if (weatherChoice <= 55)
                             {
                                 weatherChoice = choice[0];
@@ -337,11 +330,10 @@ public class PromoButton : MonoBehaviour
                 if (time >= 1900 || time <= 559)
                 {
                     weatherChoice = UnityEngine.Random.Range(0, 101);
-                    weatherList = new List<int>();
-                    weatherList.Add(2);
-                    weatherList.Add(4);
-                    weatherList.Add(6);
-                    choice = weatherList;
+                    choice = new List<int>();
+                    choice.Add(2);
+                    choice.Add(4);
+                    choice.Add(6);
                     if (weatherChoice <= 55)
                     {
                         weatherChoice = choice[0];
@@ -369,11 +361,10 @@ public class PromoButton : MonoBehaviour
                 else if (time >= 600 && time <= 1659)
                 {
                     weatherChoice = UnityEngine.Random.Range(0, 101);
-                    weatherList = new List<int>();
-                    weatherList.Add(1);
-                    weatherList.Add(3);
-                    weatherList.Add(5);
-                    choice = weatherList;
+                    choice = new List<int>();
+                    choice.Add(1);
+                    choice.Add(3);
+                    choice.Add(5);
                     if (weatherChoice <= 55)
                     {
                         weatherChoice = choice[0];
